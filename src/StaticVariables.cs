@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shared static state with no initialisation here; until something assigns them the fields read as
-/// 0 and false, which makes ShadowsPerDevice disable shadows.
+/// Shared static state, filled once from the device by GameManager's Awake when the game starts.
 /// </summary>
 public class StaticVariables {
 	/// <summary>

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ReferenceScript : MonoBehaviour {
+	public GameObject unlockEffect;
+
+	public void InstantiateEffect() {
+		Instantiate(unlockEffect);
+	}
+}

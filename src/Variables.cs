@@ -1,0 +1,3 @@
+public class Variables {
+	public static bool neverRateUs;
+}
