@@ -19,18 +19,15 @@ public class RateUsContoller : MonoBehaviour {
 
 
 
-		string name = this.name;
 				// Star count is the last character of this button's name, so a name ending in 3
 				// lights three stars. A non-digit gives -1, which lights none.
 				int starCount = (int)Char.GetNumericValue (name [name.Length - 1]);
 				for (int i = 1; i <= starCount; i++) {
-						string imageGO = "Image" + i.ToString ();
-						filledStarsPanel.transform.FindChild (imageGO).gameObject.SetActive (true);
+						filledStarsPanel.transform.FindChild ("Image" + i).gameObject.SetActive (true);
 				}
 
 				for (int i = 1; i <= starCount; i++) {
-						string imageGO = "Image" + i.ToString ();
-						emptyStarsPanel.transform.FindChild (imageGO).gameObject.SetActive (false);
+						emptyStarsPanel.transform.FindChild ("Image" + i).gameObject.SetActive (false);
 				}
 
 				// The half-second delay lets the filled stars show before the store page opens.
