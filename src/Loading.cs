@@ -3,9 +3,9 @@ using UnityEngine.UI;
 
 public class Loading : MonoBehaviour {
 
-	private UnityEngine.UI.Image[] Images;
-	private UnityEngine.UI.Text[] Text;
-	public UnityEngine.UI.Image AdsImage;
+	private Image[] Images;
+	private Text[] Texts;
+	public Image AdsImage;
 	public GameObject loadingPanel;
 	public GameObject beginBtn;
 
@@ -22,12 +22,12 @@ public class Loading : MonoBehaviour {
 	void Awake () {
 		if(Application.loadedLevel == 1 || Application.loadedLevel == 2) {
 			this.Images = this.GetComponentsInChildren<Image>();
-			this.Text = this.GetComponentsInChildren<Text>();
+			this.Texts = this.GetComponentsInChildren<Text>();
 
 			// First call at duration zero sets every image and text to its starting state
 			// instantly, so the next fade starts from there.
-			SingeltonBase<FadeInOut>.Instance.CrossFade(this.Text,this.Images,0.0f, 0.0f);
-			SingeltonBase<FadeInOut>.Instance.CrossFade(this.Text,this.Images,1.0f,1f / 100f);
+			SingeltonBase<FadeInOut>.Instance.CrossFade(this.Texts,this.Images,0.0f, 0.0f);
+			SingeltonBase<FadeInOut>.Instance.CrossFade(this.Texts,this.Images,1.0f,1f / 100f);
 		}
 
 		// Ad image follows the ad-free setting on every load.
