@@ -4,7 +4,7 @@ using UnityEngine.SocialPlatforms;
 using UnityEngine.SocialPlatforms.GameCenter;
 
 public class PlayerBuyController : MonoBehaviour {
-	#region Public Feilds
+	#region Public Fields
 	public GameObject[] playerButtons;
 	public GameObject buyPanel;
 	public GameObject upgradePanel;
@@ -22,7 +22,7 @@ public class PlayerBuyController : MonoBehaviour {
 	public GameObject unlockAllBtn;
 
 	#endregion
-	#region Private Feilds
+	#region Private Fields
 
 
 	#endregion

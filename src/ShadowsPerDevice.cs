@@ -23,7 +23,7 @@ public class ShadowsPerDevice : MonoBehaviour
 		LightsLength = Lights != null ? Lights.Length : 0;
 		// Either condition alone turns shadows off: a device reporting support still loses shadows
 		// below 1000 memory.
-		if(StaticVariables.supportShadows==false || StaticVariables.SystemMemorySize<1000)//disable shadows if the mobile dosent support shadows or it has memory less than 1000
+		if(StaticVariables.supportShadows==false || StaticVariables.SystemMemorySize<1000)//disable shadows if the mobile doesn't support shadows or it has memory less than 1000
 		{
 			DisableShadows();
 		}

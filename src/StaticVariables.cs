@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class StaticVariables {
 	/// <summary>
-	/// The value of the ststem memory size.
+	/// The value of the system memory size.
 	/// </summary>
 	public static int SystemMemorySize;
 	/// <summary>

@@ -48,13 +48,13 @@ public class StraightMapPlayer : MonoBehaviour {
 		if(collide.CompareTag("MapTriggers"))
 		{
 
-			//Player gooing in the right direaction
+			//Player going in the right direction
 			if(!SingeltonBase<Refrences>.Instance.Player.GetComponent<PlayerController>().PlayerOnWrongWay)
 			{
 				index++;//moving object to next goal
 				
-				//index never get exeeeds the value of the total number of refrence points refrence
-				//so the refrence point is static if the player get lost
+				//index never exceeds the total number of reference points,
+				//so the reference point stays put if the player gets lost
 				if(index >= PointGroup.Length)
 				{
 					// Clamps to the last point so storeBarValues is never indexed past its end.
@@ -64,11 +64,11 @@ public class StraightMapPlayer : MonoBehaviour {
 				// Records the bar at this point so a wrong-way trigger can restore it.
 				storeBarValues[index] =  SingeltonBase<Refrences>.Instance.PlayerDistancebar.value;
 			}
-			//on wrong way so player decreaments 
-			//or backword the refrence point in the detremining the player prograd point
+			//on the wrong way the player goes back
+			//to the previous reference point of its progress
 			else if(SingeltonBase<Refrences>.Instance.Player.GetComponent<PlayerController>().PlayerOnWrongWay)
 			{
-				index--;//will climb back to that refrence point
+				index--;//will climb back to that reference point
 				// Never below 0, the start point.
 				if(index <= 0)
 					index = 0;
