@@ -27,7 +27,7 @@ public class ShadowsPerDevice : MonoBehaviour
 		{
 			DisableShadows();
 		}
-		else if(StaticVariables.supportShadows==true || StaticVariables.SystemMemorySize>=1000)//enable shadows if the mobile supports shadows or it has memory more than 1000
+		else if(StaticVariables.supportShadows==true || StaticVariables.SystemMemorySize>=1000)//enable shadows if the mobile supports shadows and has memory of 1000 or more
 		{
 			EnableShadows();
 		}

@@ -13,11 +13,11 @@ public class StaticVariables {
 	/// </summary>
 	public static int videoGraphicsMemorySize;
 	/// <summary>
-	/// Value Supporting the shadow feature.
+	/// Whether the device supports shadows.
 	/// </summary>
 	public static bool supportShadows;
 	/// <summary>
-	/// The only once.
+	/// Set once the device's values are read.
 	/// </summary>
 	public static bool onlyOnce;
 
